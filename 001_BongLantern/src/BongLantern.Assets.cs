@@ -1,0 +1,8 @@
+using UnityEngine;
+namespace BongLantern
+{
+    internal partial class BongLantern
+    {
+        private AssetBundle odinsbong;
+    }
+}
