@@ -42,10 +42,10 @@ namespace GuitarAxe
                 return;
             }
             // Passing true has Jotunn fix mocked references in the prefab.
-            CustomItem wtf = new CustomItem(GuitarAxe, true);
-            wtf.ItemDrop.m_itemData.m_shared.m_name = PluginName;
-            wtf.ItemDrop.m_itemData.m_shared.m_description = "The axiest of axes";
-            ItemManager.Instance.AddItem(wtf);
+            CustomItem guitarAxeItem = new CustomItem(GuitarAxe, true);
+            guitarAxeItem.ItemDrop.m_itemData.m_shared.m_name = PluginName;
+            guitarAxeItem.ItemDrop.m_itemData.m_shared.m_description = "The axiest of axes";
+            ItemManager.Instance.AddItem(guitarAxeItem);
 
             RecipeConfig recipeConfig = new RecipeConfig();
             recipeConfig.Item = PluginName;

@@ -34,7 +34,7 @@ namespace CatBall
             // The prefab inside the bundle must be named exactly PluginName, which is also used as
             // the item name.
             GameObject ballItem = ball.LoadAsset<GameObject>(PluginName);
-            CustomItem Balll = new CustomItem(ballItem, false, new ItemConfig
+            CustomItem ballCustomItem = new CustomItem(ballItem, false, new ItemConfig
             {
                 Name = PluginName,
                 Amount = 1,
@@ -46,7 +46,7 @@ namespace CatBall
                     new RequirementConfig { Item = "SurtlingCore", Amount = 2, AmountPerLevel = 10 }
                 }
             });
-            ItemManager.Instance.AddItem(Balll);
+            ItemManager.Instance.AddItem(ballCustomItem);
         }
     }
 }
