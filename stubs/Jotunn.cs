@@ -43,7 +43,7 @@ namespace Jotunn.Configs
     public class ItemConfig
     {
         public string Name;
-        public bool Enabled = true;
+        public bool Enabled;
         public int Amount;
         public string CraftingStation;
         public string RepairStation;
@@ -114,14 +114,7 @@ namespace Jotunn.Utils
     [AttributeUsage(AttributeTargets.Class)]
     public class NetworkCompatibilityAttribute : Attribute
     {
-        public NetworkCompatibilityAttribute(CompatibilityLevel level, VersionStrictness strictness)
-        {
-            Level = level;
-            Strictness = strictness;
-        }
-
-        public CompatibilityLevel Level { get; }
-        public VersionStrictness Strictness { get; }
+        public NetworkCompatibilityAttribute(CompatibilityLevel level, VersionStrictness strictness) { }
     }
 
     public static class AssetUtils
